@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -19,7 +20,7 @@ namespace Flight
             if (seats < passengers)
                 throw new Exception("Only " + seats + " seats left");
             flight.SetAttributeValue("Seats", seats - passengers);
-            booking.SetAttributeValue("PNR", Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper());
+            booking.SetAttributeValue("PNR", Path.GetRandomFileName().Substring(0, 6).ToUpper());
             booking.SetAttributeValue("Total", (decimal)flight.Attribute("Fare") * passengers);
             flight.Add(booking);
             flights.Save(FlightSearch.dataFile);
