@@ -1,4 +1,3 @@
-using flightservicefur;
 using System;
 using System.Collections.Generic;
 using System.Linq;
